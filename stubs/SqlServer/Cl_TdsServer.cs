@@ -242,9 +242,9 @@ namespace SqlServer
         {
             MemoryStream vrlMessage = new MemoryStream();
             byte[] vrlHeader = new byte[8];
+            vrpType = 0;
             do
             {
-                vrpType = vrlHeader[0];
                 if (!ReadAll(vrpStream, vrlHeader))
                 {
                     return null;
