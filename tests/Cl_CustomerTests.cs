@@ -29,6 +29,8 @@ namespace elmeTia.Customer.Tests
             Cl_CustomerFilter vrlFilter = new Cl_CustomerFilter { AttributeIds = { 1 } };
             Assert.Equal(new[] { "ABC" }, ClM_Customer.LoadCustomer(vrlFilter, E_Status.Active).Select(c => c.Symbol));
             Assert.Equal(new[] { "STAL" }, ClM_Customer.LoadCustomer(vrlFilter, E_Status.Blocked).Select(c => c.Symbol));
+            Cl_CustomerFilter vrlLongIdSet = new Cl_CustomerFilter { CategoryIds = Enumerable.Range(1000, 25).Append(2).ToList() };
+            Assert.Equal(new[] { "KOWALSKI" }, ClM_Customer.LoadCustomer(vrlLongIdSet).Select(c => c.Symbol));
 
             ClE_Customer vrlCustomer = ClM_Customer.LoadCustomer(vrcConnectionString, 3);
             Assert.Equal("Stal Dostawca S.A.", vrlCustomer.Name);
@@ -69,10 +71,12 @@ namespace elmeTia.Customer.Tests
         }
 
         [Fact]
-        public void LoadCustomerModel_BySymbol()
+        public void LoadCustomerModel_BySymbolOrAttributeIds()
         {
             Model.Cl_CustomerModel vrlCustomer = new ClM_CustomerModel().LoadCustomerModel(new Cl_CustomerFilter { Symbol = "abc" }, E_Status.Any).Single();
             Assert.Equal("Długa 5/2, 00-950 Warszawa, 5260250995", $"{vrlCustomer.Address}, {vrlCustomer.PostCode} {vrlCustomer.City}, {vrlCustomer.VatNumber}");
+            Cl_CustomerFilter vrlLongIdSet = new Cl_CustomerFilter { AttributeIds = Enumerable.Range(1000, 25).Append(2).ToList() };
+            Assert.Equal(new[] { "KOWALSKI" }, new ClM_CustomerModel().LoadCustomerModel(vrlLongIdSet, E_Status.Any).Select(c => c.Symbol));
         }
 
         [Fact]

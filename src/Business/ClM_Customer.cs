@@ -147,9 +147,9 @@ namespace elmeTia.Customer.Business
             status.Direction = ParameterDirection.Input;
             SqlParameter disposable = new SqlParameter("@disposable", SqlDbType.Bit);
             disposable.Direction = ParameterDirection.Input;
-            SqlParameter attributeIdSet = new SqlParameter("@AttributeIdSet", SqlDbType.VarChar, 100);
+            SqlParameter attributeIdSet = new SqlParameter("@AttributeIdSet", SqlDbType.VarChar);
             attributeIdSet.Direction = ParameterDirection.Input;
-            SqlParameter categoryIdSet = new SqlParameter("@CategoryIdSet", SqlDbType.VarChar, 100);
+            SqlParameter categoryIdSet = new SqlParameter("@CategoryIdSet", SqlDbType.VarChar);
             categoryIdSet.Direction = ParameterDirection.Input;
 
             cmd.Parameters.Add(id);

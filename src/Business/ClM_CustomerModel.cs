@@ -38,8 +38,8 @@ namespace elmeTia.Customer.Business
             SqlParameter vrlGroupId = new SqlParameter("@GroupId", SqlDbType.Int) { Direction = ParameterDirection.Input };
             SqlParameter vrlStatus = new SqlParameter("@Status", SqlDbType.TinyInt) { Direction = ParameterDirection.Input };
             SqlParameter vrlDisposable = new SqlParameter("@Disposable", SqlDbType.Bit) { Direction = ParameterDirection.Input };
-            SqlParameter vrlAttributes = new SqlParameter("@AttributeIdSet", SqlDbType.VarChar, 100) { Direction = ParameterDirection.Input };
-            SqlParameter vrlCategories = new SqlParameter("@CategoryIdSet", SqlDbType.VarChar, 100) { Direction = ParameterDirection.Input };
+            SqlParameter vrlAttributes = new SqlParameter("@AttributeIdSet", SqlDbType.VarChar) { Direction = ParameterDirection.Input };
+            SqlParameter vrlCategories = new SqlParameter("@CategoryIdSet", SqlDbType.VarChar) { Direction = ParameterDirection.Input };
 
             vrlCmd.Parameters.Add(vrlSymbol);
             vrlCmd.Parameters.Add(vrlName);
