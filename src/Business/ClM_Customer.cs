@@ -110,21 +110,21 @@ namespace elmeTia.Customer.Business
             return LoadCustomer(Cl_Connection.Connection, vrpCustomerFilter, vrpStatus);
         }
 
-        public static IEnumerable<ClE_Customer> LoadCustomer(SqlConnection vrpConnection, Cl_CustomerFilter vrpCustomerFiltr)
+        public static IEnumerable<ClE_Customer> LoadCustomer(SqlConnection vrpConnection, Cl_CustomerFilter vrpCustomerFilter)
         {
-            return LoadCustomer(vrpConnection, vrpCustomerFiltr, E_Status.Any);
+            return LoadCustomer(vrpConnection, vrpCustomerFilter, E_Status.Any);
         }
 
-        public static IEnumerable<ClE_Customer> LoadCustomer(string vrpConnectionString, Cl_CustomerFilter vrpCustomer)
+        public static IEnumerable<ClE_Customer> LoadCustomer(string vrpConnectionString, Cl_CustomerFilter vrpCustomerFilter)
         {
             using (SqlConnection connection = new SqlConnection(vrpConnectionString))
             {
                 connection.Open();
-                return LoadCustomer(connection, vrpCustomer);
+                return LoadCustomer(connection, vrpCustomerFilter);
             }
         }
 
-        public static IEnumerable<ClE_Customer> LoadCustomer(SqlConnection vrpConnection, Cl_CustomerFilter vrpCustomerFiltr, E_Status vrpStatus)
+        public static IEnumerable<ClE_Customer> LoadCustomer(SqlConnection vrpConnection, Cl_CustomerFilter vrpCustomerFilter, E_Status vrpStatus)
         {
             List<ClE_Customer> lst = new List<ClE_Customer>();
             ClE_Customer obj = null;
@@ -165,16 +165,16 @@ namespace elmeTia.Customer.Business
             cmd.Connection = vrpConnection;
             cmd.CommandTimeout = 120;
 
-            id.Value = vrpCustomerFiltr.Id;
-            symbol.Value = vrpCustomerFiltr.Symbol;
-            name.Value = vrpCustomerFiltr.Name;
-            nip.Value = vrpCustomerFiltr.NIP;
-            attribute.Value = vrpCustomerFiltr.AttributeId;
-            group.Value = vrpCustomerFiltr.GroupId;
+            id.Value = vrpCustomerFilter.Id;
+            symbol.Value = vrpCustomerFilter.Symbol;
+            name.Value = vrpCustomerFilter.Name;
+            nip.Value = vrpCustomerFilter.NIP;
+            attribute.Value = vrpCustomerFilter.AttributeId;
+            group.Value = vrpCustomerFilter.GroupId;
             status.Value = (short)vrpStatus;
-            disposable.Value = vrpCustomerFiltr.Disposable;
-            attributeIdSet.Value = string.Join(",", vrpCustomerFiltr.AttributeIds.Select(i => i.ToString()).ToArray());
-            categoryIdSet.Value = string.Join(",", vrpCustomerFiltr.CategoryIds.Select(i => i.ToString()).ToArray());
+            disposable.Value = vrpCustomerFilter.Disposable;
+            attributeIdSet.Value = string.Join(",", vrpCustomerFilter.AttributeIds.Select(i => i.ToString()).ToArray());
+            categoryIdSet.Value = string.Join(",", vrpCustomerFilter.CategoryIds.Select(i => i.ToString()).ToArray());
 
             using (SqlDataReader reader = cmd.ExecuteReader())
             {

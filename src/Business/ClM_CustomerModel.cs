@@ -10,21 +10,21 @@ namespace elmeTia.Customer.Business
 {
     public class ClM_CustomerModel
     {
-        public IEnumerable<Cl_CustomerModel> LoadCustomerModel(Cl_CustomerFilter vrpCustomerFiltr, E_Status vrpStatus)
+        public IEnumerable<Cl_CustomerModel> LoadCustomerModel(Cl_CustomerFilter vrpCustomerFilter, E_Status vrpStatus)
         {
-            return LoadCustomerModel(elmeTia.Utilities.Cl_Connection.Connection, vrpCustomerFiltr, vrpStatus);
+            return LoadCustomerModel(elmeTia.Utilities.Cl_Connection.Connection, vrpCustomerFilter, vrpStatus);
         }
 
-        public IEnumerable<Cl_CustomerModel> LoadCustomerModel(string vrpConnectionString, Cl_CustomerFilter vrpCustomerFiltr, E_Status vrpStatus)
+        public IEnumerable<Cl_CustomerModel> LoadCustomerModel(string vrpConnectionString, Cl_CustomerFilter vrpCustomerFilter, E_Status vrpStatus)
         {
             using (SqlConnection vrlConnection = new SqlConnection(vrpConnectionString))
             {
                 vrlConnection.Open();
-                return LoadCustomerModel(vrlConnection, vrpCustomerFiltr, vrpStatus);
+                return LoadCustomerModel(vrlConnection, vrpCustomerFilter, vrpStatus);
             }
         }
 
-        public IEnumerable<Cl_CustomerModel> LoadCustomerModel(SqlConnection vrpConnection, Cl_CustomerFilter vrpCustomerFiltr, E_Status vrpStatus)
+        public IEnumerable<Cl_CustomerModel> LoadCustomerModel(SqlConnection vrpConnection, Cl_CustomerFilter vrpCustomerFilter, E_Status vrpStatus)
         {
             List<Cl_CustomerModel> vrlResult = new List<Cl_CustomerModel>();
             Cl_CustomerModel vrlItem = null;
@@ -55,15 +55,15 @@ namespace elmeTia.Customer.Business
 
             vrlCmd.CommandTimeout = 120;
 
-            vrlSymbol.Value = vrpCustomerFiltr.Symbol;
-            vrlName.Value = vrpCustomerFiltr.Name;
-            vrlNIP.Value = vrpCustomerFiltr.NIP;
-            vrlAttributeId.Value = vrpCustomerFiltr.AttributeId;
-            vrlGroupId.Value = vrpCustomerFiltr.GroupId;
+            vrlSymbol.Value = vrpCustomerFilter.Symbol;
+            vrlName.Value = vrpCustomerFilter.Name;
+            vrlNIP.Value = vrpCustomerFilter.NIP;
+            vrlAttributeId.Value = vrpCustomerFilter.AttributeId;
+            vrlGroupId.Value = vrpCustomerFilter.GroupId;
             vrlStatus.Value = (short)vrpStatus;
-            vrlDisposable.Value = vrpCustomerFiltr.Disposable;
-            vrlAttributes.Value = string.Join(",", vrpCustomerFiltr.AttributeIds.Select(i => i.ToString()).ToArray());
-            vrlCategories.Value = string.Join(",", vrpCustomerFiltr.CategoryIds.Select(i => i.ToString()).ToArray());
+            vrlDisposable.Value = vrpCustomerFilter.Disposable;
+            vrlAttributes.Value = string.Join(",", vrpCustomerFilter.AttributeIds.Select(i => i.ToString()).ToArray());
+            vrlCategories.Value = string.Join(",", vrpCustomerFilter.CategoryIds.Select(i => i.ToString()).ToArray());
             
             using (SqlDataReader vrlDataReader = vrlCmd.ExecuteReader())
             {
