@@ -450,95 +450,95 @@ namespace elmeTia.Customer.Business
             return LoadAddressHistory(Cl_Connection.Connection, vrpAddressHistoryId, vrpObjectId);
         }
 
-        private static void GetAddressHistoryData(SqlDataReader vrlReader, ClE_AddresHistory vrlAddresHistory)
+        private static void GetAddressHistoryData(SqlDataReader vrpReader, ClE_AddresHistory vrpAddressHistory)
         {
-            if (vrlReader["adrh_Id"] != DBNull.Value)
+            if (vrpReader["adrh_Id"] != DBNull.Value)
             {
-                vrlAddresHistory.Id = Convert.ToInt32(vrlReader["adrh_Id"]);
+                vrpAddressHistory.Id = Convert.ToInt32(vrpReader["adrh_Id"]);
             }
-            if (vrlReader["adrh_IdAdresu"] != DBNull.Value)
+            if (vrpReader["adrh_IdAdresu"] != DBNull.Value)
             {
-                vrlAddresHistory.AddressId = Convert.ToInt32(vrlReader["adrh_IdAdresu"]);
+                vrpAddressHistory.AddressId = Convert.ToInt32(vrpReader["adrh_IdAdresu"]);
             }
-            if (vrlReader["adrh_Nazwa"] != DBNull.Value)
+            if (vrpReader["adrh_Nazwa"] != DBNull.Value)
             {
-                vrlAddresHistory.ObjectName = Convert.ToString(vrlReader["adrh_Nazwa"]);
+                vrpAddressHistory.ObjectName = Convert.ToString(vrpReader["adrh_Nazwa"]);
             }
-            if (vrlReader["adrh_NazwaPelna"] != DBNull.Value)
+            if (vrpReader["adrh_NazwaPelna"] != DBNull.Value)
             {
-                vrlAddresHistory.ObjectFullName = Convert.ToString(vrlReader["adrh_NazwaPelna"]);
+                vrpAddressHistory.ObjectFullName = Convert.ToString(vrpReader["adrh_NazwaPelna"]);
             }
-            if (vrlReader["adrh_Telefon"] != DBNull.Value)
+            if (vrpReader["adrh_Telefon"] != DBNull.Value)
             {
-                vrlAddresHistory.PhoneNumber = Convert.ToString(vrlReader["adrh_Telefon"]);
+                vrpAddressHistory.PhoneNumber = Convert.ToString(vrpReader["adrh_Telefon"]);
             }
-            if (vrlReader["adrh_Faks"] != DBNull.Value)
+            if (vrpReader["adrh_Faks"] != DBNull.Value)
             {
-                vrlAddresHistory.FaxNumber = Convert.ToString(vrlReader["adrh_Faks"]);
+                vrpAddressHistory.FaxNumber = Convert.ToString(vrpReader["adrh_Faks"]);
             }
-            if (vrlReader["adrh_Ulica"] != DBNull.Value)
+            if (vrpReader["adrh_Ulica"] != DBNull.Value)
             {
-                vrlAddresHistory.Street = Convert.ToString(vrlReader["adrh_Ulica"]);
+                vrpAddressHistory.Street = Convert.ToString(vrpReader["adrh_Ulica"]);
             }
-            if (vrlReader["adrh_NrDomu"] != DBNull.Value)
+            if (vrpReader["adrh_NrDomu"] != DBNull.Value)
             {
-                vrlAddresHistory.HouseNumber = Convert.ToString(vrlReader["adrh_NrDomu"]);
+                vrpAddressHistory.HouseNumber = Convert.ToString(vrpReader["adrh_NrDomu"]);
             }
-            if (vrlReader["adrh_NrLokalu"] != DBNull.Value)
+            if (vrpReader["adrh_NrLokalu"] != DBNull.Value)
             {
-                vrlAddresHistory.ApartmentNumber = Convert.ToString(vrlReader["adrh_NrLokalu"]);
+                vrpAddressHistory.ApartmentNumber = Convert.ToString(vrpReader["adrh_NrLokalu"]);
             }
-            if (vrlReader["adrh_Adres"] != DBNull.Value)
+            if (vrpReader["adrh_Adres"] != DBNull.Value)
             {
-                vrlAddresHistory.Address = Convert.ToString(vrlReader["adrh_Adres"]);
+                vrpAddressHistory.Address = Convert.ToString(vrpReader["adrh_Adres"]);
             }
-            if (vrlReader["adrh_Kod"] != DBNull.Value)
+            if (vrpReader["adrh_Kod"] != DBNull.Value)
             {
-                vrlAddresHistory.PostCode = Convert.ToString(vrlReader["adrh_Kod"]);
+                vrpAddressHistory.PostCode = Convert.ToString(vrpReader["adrh_Kod"]);
             }
-            if (vrlReader["adrh_Miejscowosc"] != DBNull.Value)
+            if (vrpReader["adrh_Miejscowosc"] != DBNull.Value)
             {
-                vrlAddresHistory.City = Convert.ToString(vrlReader["adrh_Miejscowosc"]);
+                vrpAddressHistory.City = Convert.ToString(vrpReader["adrh_Miejscowosc"]);
             }
-            if (vrlReader["adrh_IdWojewodztwo"] != DBNull.Value)
+            if (vrpReader["adrh_IdWojewodztwo"] != DBNull.Value)
             {
-                vrlAddresHistory.RegionId = Convert.ToInt32(vrlReader["adrh_IdWojewodztwo"]);
+                vrpAddressHistory.RegionId = Convert.ToInt32(vrpReader["adrh_IdWojewodztwo"]);
             }
-            if (vrlReader["adrh_IdPanstwo"] != DBNull.Value)
+            if (vrpReader["adrh_IdPanstwo"] != DBNull.Value)
             {
-                vrlAddresHistory.CountryId = Convert.ToInt32(vrlReader["adrh_IdPanstwo"]);
+                vrpAddressHistory.CountryId = Convert.ToInt32(vrpReader["adrh_IdPanstwo"]);
             }
-            if (vrlReader["adrh_NIP"] != DBNull.Value)
+            if (vrpReader["adrh_NIP"] != DBNull.Value)
             {
-                vrlAddresHistory.VAT = Convert.ToString(vrlReader["adrh_NIP"]);
+                vrpAddressHistory.VAT = Convert.ToString(vrpReader["adrh_NIP"]);
             }
-            if (vrlReader["adrh_Poczta"] != DBNull.Value)
+            if (vrpReader["adrh_Poczta"] != DBNull.Value)
             {
-                vrlAddresHistory.PostOffice = Convert.ToString(vrlReader["adrh_Poczta"]);
+                vrpAddressHistory.PostOffice = Convert.ToString(vrpReader["adrh_Poczta"]);
             }
-            if (vrlReader["adrh_Gmina"] != DBNull.Value)
+            if (vrpReader["adrh_Gmina"] != DBNull.Value)
             {
-                vrlAddresHistory.Commune = Convert.ToString(vrlReader["adrh_Gmina"]);
+                vrpAddressHistory.Commune = Convert.ToString(vrpReader["adrh_Gmina"]);
             }
-            if (vrlReader["adrh_Powiat"] != DBNull.Value)
+            if (vrpReader["adrh_Powiat"] != DBNull.Value)
             {
-                vrlAddresHistory.County = Convert.ToString(vrlReader["adrh_Powiat"]);
+                vrpAddressHistory.County = Convert.ToString(vrpReader["adrh_Powiat"]);
             }
-            if (vrlReader["adrh_Skrytka"] != DBNull.Value)
+            if (vrpReader["adrh_Skrytka"] != DBNull.Value)
             {
-                vrlAddresHistory.PostOfficeBox = Convert.ToString(vrlReader["adrh_Skrytka"]);
+                vrpAddressHistory.PostOfficeBox = Convert.ToString(vrpReader["adrh_Skrytka"]);
             }
-            if (vrlReader["adrh_Symbol"] != DBNull.Value)
+            if (vrpReader["adrh_Symbol"] != DBNull.Value)
             {
-                vrlAddresHistory.Symbol = Convert.ToString(vrlReader["adrh_Symbol"]);
+                vrpAddressHistory.Symbol = Convert.ToString(vrpReader["adrh_Symbol"]);
             }
-            if (vrlReader["adrh_IdGminy"] != DBNull.Value)
+            if (vrpReader["adrh_IdGminy"] != DBNull.Value)
             {
-                vrlAddresHistory.CommuneId = Convert.ToInt32(vrlReader["adrh_IdGminy"]);
+                vrpAddressHistory.CommuneId = Convert.ToInt32(vrpReader["adrh_IdGminy"]);
             }
-            if (vrlReader["adrh_IdWersja"] != DBNull.Value)
+            if (vrpReader["adrh_IdWersja"] != DBNull.Value)
             {
-                vrlAddresHistory.VersionId = Convert.ToInt32(vrlReader["adrh_IdWersja"]);
+                vrpAddressHistory.VersionId = Convert.ToInt32(vrpReader["adrh_IdWersja"]);
             }
         }
         #endregion
