@@ -411,7 +411,7 @@ namespace elmeTia.Customer.Business
         #endregion
         #region history
 
-        public static IEnumerable<ClE_AddresHistory> LoadAddressHistory(SqlConnection vrpConnection, int vrpAddressHistoryId, int vrpObjectId)
+        public static IEnumerable<ClE_AddresHistory> LoadAddressHistory(SqlConnection vrpConnection, int vrpAddressHistoryId, int vrpAddressId)
         {
             List<ClE_AddresHistory> collection = new List<ClE_AddresHistory>();
             ClE_AddresHistory address = null;
@@ -422,7 +422,7 @@ namespace elmeTia.Customer.Business
             cmd.Parameters.Add(adrhIdAddress);
             cmd.Connection = vrpConnection;
             adrhId.Value = vrpAddressHistoryId;
-            adrhIdAddress.Value = vrpObjectId;
+            adrhIdAddress.Value = vrpAddressId;
             using (SqlDataReader reader = cmd.ExecuteReader())
             {
                 while (reader.Read())
@@ -436,18 +436,18 @@ namespace elmeTia.Customer.Business
             return collection;
         }
 
-        public static IEnumerable<ClE_AddresHistory> LoadAddressHistory(string vrpConnectionString, int vrpAddressHistoryId, int vrpObjectId)
+        public static IEnumerable<ClE_AddresHistory> LoadAddressHistory(string vrpConnectionString, int vrpAddressHistoryId, int vrpAddressId)
         {
             using (SqlConnection connection = new SqlConnection(vrpConnectionString))
             {
                 connection.Open();
-                return LoadAddressHistory(connection, vrpAddressHistoryId, vrpObjectId);
+                return LoadAddressHistory(connection, vrpAddressHistoryId, vrpAddressId);
             }
         }
 
-        public static IEnumerable<ClE_AddresHistory> LoadAddressHistory(int vrpAddressHistoryId, int vrpObjectId)
+        public static IEnumerable<ClE_AddresHistory> LoadAddressHistory(int vrpAddressHistoryId, int vrpAddressId)
         {
-            return LoadAddressHistory(Cl_Connection.Connection, vrpAddressHistoryId, vrpObjectId);
+            return LoadAddressHistory(Cl_Connection.Connection, vrpAddressHistoryId, vrpAddressId);
         }
 
         private static void GetAddressHistoryData(SqlDataReader vrpReader, ClE_AddresHistory vrpAddressHistory)
